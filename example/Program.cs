@@ -47,7 +47,7 @@ var field = Add("field").AddComponent<FieldBallDetector>();
 Add("rim").tag = "RIM";
 Add("net").tag = "NET";
 
-foreach (var gameObject in objects.ToList()) gameObject.SendMessage("Start");
+foreach (var gameObject in objects) gameObject.SendMessage("Start");
 
 string line;
 while ((line = Console.ReadLine()?.Trim()) != null)
@@ -75,7 +75,7 @@ while ((line = Console.ReadLine()?.Trim()) != null)
         continue;
     }
 
-    foreach (var gameObject in objects.ToList()) gameObject.SendMessage("Update");
+    foreach (var gameObject in objects) gameObject.SendMessage("Update");
     var active = menu.ballItems.Where(item => item.imageCheck.activeSelf).Select(item => item.ballType);
     var locked = menu.ballItems.Where(item => item.maskLocked.activeSelf).Select(item => item.ballType);
     Console.WriteLine($"stars {menu.textStars.text} | active {string.Join(",", active)} | locked {string.Join(",", locked)}"

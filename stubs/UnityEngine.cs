@@ -36,7 +36,7 @@ namespace UnityEngine
         /// <summary>Calls the named method, private too, on every component that has it.</summary>
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (var component in components.ToList())
+            foreach (var component in components)
             {
                 var method = component.GetType().GetMethod(methodName,
                     BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
