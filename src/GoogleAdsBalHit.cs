@@ -11,7 +11,7 @@ public class GoogleAdsBalHit : MonoBehaviour
     private RewardBasedVideoAd rewardBasedVideo;
     /// <summary>
     /// Ad callbacks may arrive outside Unity's main thread, so their work is queued here and run
-    /// from Update. The queue is static and shared by every instance.
+    /// from Update. The queue is static and shared by every instance, and locked where used.
     /// </summary>
     public static readonly Queue<Action> ExecuteOnMainThread = new Queue<Action>();
 
@@ -55,6 +55,7 @@ public class GoogleAdsBalHit : MonoBehaviour
     {
 
         //Runs the actions queued by the ad callbacks, such as granting the reward
+        lock (ExecuteOnMainThread)
         while(ExecuteOnMainThread.Count > 0)
         {
 			// The queue is drained completely each frame, so actions run in the order they were
@@ -143,6 +144,7 @@ public class GoogleAdsBalHit : MonoBehaviour
 		// The reward is granted only when the rewarded callback fired before closing. Closing
 		// early grants nothing.
 		if(videoHasBeenWatched){
+			lock (ExecuteOnMainThread)
 			ExecuteOnMainThread.Enqueue ( () => {
 				StartCoroutine(NotifyAdViewed ());
 			});

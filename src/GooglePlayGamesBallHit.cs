@@ -17,10 +17,12 @@ public class GooglePlayGamesBallHit : MonoBehaviour
         // Activate the Google Play Games platform
         PlayGamesPlatform.Activate();
         // First try a silent sign-in with no dialog.
-        PlayGamesPlatform.Instance.Authenticate(SignInCallback, true);
-        // If the silent attempt has not authenticated the user by now, this opens the interactive
-        // consent flow.
-        SignIn();
+        PlayGamesPlatform.Instance.Authenticate(success =>
+        {
+            SignInCallback(success);
+            // Only when the silent attempt has failed does this open the interactive consent flow.
+            if (!success) SignIn();
+        }, true);
     }
 
     // Update is called once per frame

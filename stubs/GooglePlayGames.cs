@@ -31,7 +31,7 @@ namespace GooglePlayGames
         public readonly PlayGamesLocalUser localUser = new PlayGamesLocalUser();
 
         public static void InitializeInstance(PlayGamesClientConfiguration configuration) =>
-            Instance = new PlayGamesPlatform();
+            Instance ??= new PlayGamesPlatform();
 
         public static void Activate() => Social.localUser = Instance.localUser;
 

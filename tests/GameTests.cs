@@ -162,6 +162,7 @@ public class GameTests
         playGames.SignIn();
         Assert.False(PlayGamesPlatform.Instance.localUser.authenticated);
         playGames.SignIn();
+        playGames.gameObject.SendMessage("Start");
         Assert.True(PlayGamesPlatform.Instance.localUser.authenticated);
     }
 }
