@@ -20,9 +20,9 @@ public class GoogleAdsBalHit : MonoBehaviour
 
     void Start()
     {
-        string unitBannerUID = "YOUR_ADMOB_APP_ID";
+        string appUID = "YOUR_ADMOB_APP_ID";
 
-        MobileAds.Initialize(unitBannerUID);
+        MobileAds.Initialize(appUID);
 
         //BannerView
         RequestBanner();
